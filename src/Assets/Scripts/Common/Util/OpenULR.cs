@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class OpenULR : MonoBehaviour {
+	public OpenULR(){
+		
+	}
+
+	public void OpenURL(string url){
+		Application.OpenURL (url.Trim());
+	}
+}

@@ -1,0 +1,13 @@
+using GameAnalyticsSDK;
+using UnityEngine;
+
+public class FrameRate : MonoBehaviour {
+    public FrameRate()
+    {
+        
+    }
+
+	void Start () {
+		
+	}
+}
