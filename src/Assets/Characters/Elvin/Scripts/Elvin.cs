@@ -94,6 +94,7 @@ namespace elvin.characters.elvin
             enemyJump = new EnemyJump(this);
             fallingDown = new FallingDown(this);
             cowMounted = new CowMounted(this);
+            batMounted = new ElvinState(this);
             penguinMounted = new PenguinMounted(this);
             onJellyFish = new OnJellyFish(this);
 
