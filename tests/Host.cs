@@ -56,10 +56,28 @@ public abstract class Host {
 		return Get<Elvin>("Elvin");
 	}
 
-	protected static int Count<T> () {
-		int count = 0;
-		MessageBus.Instance.Subscribe<T>(data => count++);
-		return count;
+	protected static List<object> Heard<T> () {
+		List<object> heard = new List<object>();
+		MessageBus.Instance.Subscribe<T>(heard.Add);
+		return heard;
+	}
+
+	protected static T Npc<T> (string name, float x) where T : Component {
+		GameObject o = new GameObject(name);
+		o.transform.position = new Vector3(x, 0, 0);
+		o.AddComponent<Rigidbody2D>();
+		Scenes.Add<Animator>("Sprite", o.transform);
+		return o.AddComponent<T>();
+	}
+
+	protected static void Land (Elvin elvin, float y = 0) {
+		elvin.transform.position = new Vector3(elvin.transform.position.x, y, 0);
+		elvin.GetComponent<Rigidbody2D>().velocity = new Vector2(2, 0);
+	}
+
+	protected static void Kill (Elvin elvin) {
+		Obj("Water").SendMessage("OnTriggerEnter2D", elvin.bodyCollider);
+		Engine.Frames(40);
 	}
 
 	protected static int Played (string clip) {

@@ -19,6 +19,8 @@ namespace UnityEngine {
 		internal static bool building, inFrame;
 		internal static int frameCount, pendingScene = -1;
 
+		public static List<Exception> exceptions = new List<Exception>();
+
 		// Application.Quit was asked: the host's loop ends.
 		public static bool quit;
 
@@ -96,15 +98,20 @@ namespace UnityEngine {
 			foreach (MonoBehaviour mb in Behaviours()) if (mb.started && Runs(mb)) Call(mb, message, null);
 		}
 
-		// Calls a message by name, at any visibility, on the class or a base class, as Unity finds it.
+		// Calls a message by name, at any visibility, on the class or a base class, as Unity finds it; an
+		// exception is logged and kept, and the frame goes on, as in Unity.
 		internal static void Call (Component c, string method, object arg) {
 			for (Type t = c.GetType(); t != null && t.Assembly != typeof(Engine).Assembly; t = t.BaseType) {
 				MethodInfo m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
 					.FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
-				if (m != null) {
+				if (m == null) continue;
+				try {
 					m.Invoke(c, BindingFlags.DoNotWrapExceptions, null, arg == null ? null : new[] { arg }, null);
-					return;
+				} catch (Exception e) {
+					exceptions.Add(e);
+					Debug.Log(e);
 				}
+				return;
 			}
 		}
 
