@@ -1,6 +1,6 @@
 // Stand-in for the Unity player loop. Not Unity API: the host (example/ or a test) runs frames with
-// Engine.Frame, as Unity would: fixed step, Start, Update, Invoke timers, coroutines, LateUpdate, end of
-// frame, destroys, a pending scene load.
+// Engine.Frame, as Unity would: Start, fixed step, Start for what was enabled since, Update, Invoke
+// timers, coroutines, LateUpdate, end of frame, destroys, a pending scene load.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -36,17 +36,13 @@ namespace UnityEngine {
 			frameCount++;
 			Time.deltaTime = Time.fixedDeltaTime * Time.timeScale;
 			Time.time += Time.deltaTime;
+			StartNew();
 			if (Time.timeScale > 0) {
 				Each("FixedUpdate");
 				foreach (GameObject o in objects.ToArray())
 					if (o.activeInHierarchy && o.GetComponent<Rigidbody2D>() != null) o.GetComponent<Rigidbody2D>().Step();
 			}
-			foreach (MonoBehaviour mb in Behaviours()) {
-				if (!mb.started && Runs(mb)) {
-					mb.started = true;
-					Call(mb, "Start", null);
-				}
-			}
+			StartNew();
 			Each("Update");
 			foreach (Timer t in timers.ToArray()) {
 				if (!timers.Contains(t)) continue;
@@ -67,6 +63,15 @@ namespace UnityEngine {
 				int scene = pendingScene;
 				pendingScene = -1;
 				Load(scene);
+			}
+		}
+
+		static void StartNew () {
+			foreach (MonoBehaviour mb in Behaviours()) {
+				if (!mb.started && Runs(mb)) {
+					mb.started = true;
+					Call(mb, "Start", null);
+				}
 			}
 		}
 
