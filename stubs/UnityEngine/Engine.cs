@@ -35,7 +35,6 @@ namespace UnityEngine {
 			inFrame = true;
 			frameCount++;
 			Time.deltaTime = Time.fixedDeltaTime * Time.timeScale;
-			Time.time += Time.deltaTime;
 			StartNew();
 			if (Time.timeScale > 0) {
 				Each("FixedUpdate");

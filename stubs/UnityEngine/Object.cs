@@ -58,8 +58,6 @@ namespace UnityEngine {
 			foreach (Type x in types) if (x != t) AddComponent(x);
 		}
 
-		public GameObject () : this("New Game Object") {}
-
 		Component Attach (Component c) {
 			c.gameObject = this;
 			components.Add(c);
@@ -163,7 +161,6 @@ namespace UnityEngine {
 
 		public Transform parent { get; internal set; }
 		public Vector3 localScale = Vector3.one;
-		public Vector3 localPosition { get { return local; } set { local = value; } }
 
 		public Vector3 position {
 			get { return parent == null ? local : parent.position + local; }
