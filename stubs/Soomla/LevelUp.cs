@@ -38,7 +38,10 @@ namespace Soomla.Levelup {
 
 		internal World Find (string id) {
 			if (ID == id) return this;
-			foreach (World w in inner) if (w.Find(id) != null) return w.Find(id);
+			foreach (World w in inner) {
+				World found = w.Find(id);
+				if (found != null) return found;
+			}
 			return null;
 		}
 	}

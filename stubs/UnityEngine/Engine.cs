@@ -38,8 +38,10 @@ namespace UnityEngine {
 			StartNew();
 			if (Time.timeScale > 0) {
 				Each("FixedUpdate");
-				foreach (GameObject o in objects.ToArray())
-					if (o.activeInHierarchy && o.GetComponent<Rigidbody2D>() != null) o.GetComponent<Rigidbody2D>().Step();
+				foreach (GameObject o in objects.ToArray()) {
+					Rigidbody2D body = o.GetComponent<Rigidbody2D>();
+					if (body != null && o.activeInHierarchy) body.Step();
+				}
 			}
 			StartNew();
 			Each("Update");
@@ -144,10 +146,13 @@ namespace UnityEngine {
 			return new[] { o }.Concat(o.transform.children.ToArray().SelectMany(t => Tree(t.gameObject)));
 		}
 
+		static void WakeComponents (GameObject o) {
+			foreach (Component c in o.components.ToArray()) if (c is MonoBehaviour) Wake(o, c);
+		}
+
 		internal static void Awaken (GameObject o) {
 			if (building) return;
-			foreach (GameObject x in Tree(o).ToArray())
-				foreach (Component c in x.components.ToArray()) if (c is MonoBehaviour) Wake(x, c);
+			foreach (GameObject x in Tree(o).ToArray()) WakeComponents(x);
 		}
 
 		internal static void Sleep (GameObject o) {
@@ -196,8 +201,7 @@ namespace UnityEngine {
 			} finally {
 				building = false;
 			}
-			foreach (GameObject o in objects.Skip(first).ToArray())
-				foreach (Component c in o.components.ToArray()) if (c is MonoBehaviour) Wake(o, c);
+			foreach (GameObject o in objects.Skip(first).ToArray()) WakeComponents(o);
 			Reap(0);
 		}
 	}
