@@ -88,8 +88,7 @@ public class LevelTests : Host {
 		Elvin elvin = Play();
 		List<object> stepped = Heard<EnemyStepped>();
 		GameObject enemy = Obj("Enemy");
-		enemy.SendMessage("OnCollisionEnter2D", new Collision2D(elvin.bodyCollider, Vector2.zero));
-		enemy.SendMessage("OnTriggerEnter2D", elvin.bodyCollider);
+		enemy.SendMessage("OnCollisionEnter2D", new Collision2D(elvin.feetCollider, Vector2.zero));
 		Engine.Frame();
 		Assert.Same(elvin.enemyJump, elvin.currentState);
 		Assert.True(enemy.GetComponentInChildren<Animator>().GetBool("KO"));

@@ -70,7 +70,13 @@ namespace UnityEngine {
 	public class Collision2D {
 		public Collider2D collider;
 		public ContactPoint2D[] contacts;
-		public GameObject gameObject { get { return collider.gameObject; } }
+		// The object of the body the collider is attached to (its own or a parent's), else the collider's own.
+		public GameObject gameObject {
+			get {
+				Rigidbody2D body = collider.GetComponentInParent<Rigidbody2D>();
+				return body != null ? body.gameObject : collider.gameObject;
+			}
+		}
 
 		// What the physics engine would report: the other collider and the contact point.
 		public Collision2D (Collider2D collider, Vector2 point) {
