@@ -211,6 +211,7 @@ public class MenuTests : Host {
 
 		Get<LoadLevel>("LoadLevel").Load("Level000");
 		Assert.Equal("Level000", Scene);
+		Assert.Empty(Engine.exceptions);
 		GameObject elvin = Obj("Elvin");
 		LevelLoader.Reload();
 		Assert.Equal("Level000", Scene);
