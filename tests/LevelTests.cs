@@ -38,6 +38,12 @@ public class LevelTests : Host {
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(Obj("TouchControl").activeSelf);
 		Assert.Equal(new Vector3(12, 1, -1), Obj("RecordMark(Clone)").transform.position);
+
+		SceneManager.sceneLoaded += (scene, mode) => Get<GameManager>("GameManager").okButton = null;
+		SceneManager.LoadScene("Level001");
+		Engine.Frame();
+		Assert.Equal(1, Time.timeScale);
+		Assert.True(Obj("TouchControl").activeSelf);
 	}
 
 	[Fact]

@@ -46,6 +46,12 @@ public class NpcTests : Host {
 		Assert.Equal(-0.5f, ball.GetComponent<Rigidbody2D>().velocity.x);
 		Assert.True(shoal.transform.position.x > 8);
 		Assert.True(wave.transform.position.x > 11 && wave.transform.position.y > 0);
+		wave.gameObject.SetActive(false);
+		Engine.Frame();
+		wave.gameObject.SetActive(true);
+		float waveX = wave.transform.position.x;
+		Engine.Frame();
+		Assert.True(wave.transform.position.x > waveX);
 		Assert.Equal(new Vector2(1, 0), elfrod.GetComponent<Rigidbody2D>().velocity);
 		Assert.True(window.GetComponentInChildren<Animator>().GetBool("Out"));
 		Assert.False(window.Collider.activeSelf);
@@ -92,6 +98,15 @@ public class NpcTests : Host {
 		Time.timeScale = 1;
 		Engine.Frames(120);
 		Assert.False(eggAnim.GetBool("Shoot"));
+		ShootByDistance gone = Npc<Egg>("Egg", 20).gameObject.AddComponent<ShootByDistance>();
+		gone.DistanceToShoot = 100;
+		gone.shootsNumber = 2;
+		Engine.Frame();
+		Animator goneAnim = gone.GetComponentInChildren<Animator>();
+		goneAnim.SetBool("Shoot", false);
+		Object.Destroy(gone.gameObject);
+		Engine.Frames(120);
+		Assert.False(goneAnim.GetBool("Shoot"));
 
 		Crab crab = Npc<Crab>("Crab", 30);
 		Scenes.Add<ShootTrigger>("CrabTrigger", crab).gameObject.SendMessage("OnTriggerEnter2D", elvin.bodyCollider);
@@ -111,6 +126,9 @@ public class NpcTests : Host {
 		RandomizeSortingOrder leaf = Scenes.Add<SpriteRenderer>("Leaf").gameObject.AddComponent<RandomizeSortingOrder>();
 		leaf.min = 5;
 		leaf.max = 6;
+		Engine.Frame();
+		Assert.False(behind.gameObject.activeSelf);
+		behind.gameObject.SetActive(true);
 		Engine.Frame();
 		Assert.False(behind.gameObject.activeSelf);
 		Assert.Equal(1, Played("cluck"));

@@ -37,6 +37,9 @@ public class RuleTests : Host {
 		updater.Update();
 		Assert.Equal(1, a.updates);
 		Assert.Equal(2, b.updates);
+		updater.UnSubscribe(b);
+		updater.Update();
+		Assert.Equal(2, b.updates);
 	}
 }
 

@@ -30,6 +30,8 @@ public class ScoreTests : Host {
 		}
 		Assert.Equal(3010, new SoomlaScoreManager(1).GetMainScore());
 		Assert.Equal(10, new WebScoreManager(2).GetMainScore());
+		Assert.Equal(10, new WebScoreManager(3).GetMainScore());
+		Assert.True(new WebScoreManager(2).GetTimePlayed() >= 5000);
 		Assert.Equal(2, PlayerPrefs.GetInt(IdBuilder.Build("World2Attempts")));
 		Assert.Equal(0, new WebScoreManager(3).GetAttempts());
 	}

@@ -22,7 +22,8 @@ public class Updater {
 
 	public void Update(){
 		for (int i = 0; i < updatables.Count; i++) {
-			updatables [i].UpdateMe (); 
+			if (!toRemove.Contains (updatables [i]))
+				updatables [i].UpdateMe (); 
 		}
 
 		if (toRemove.Count > 0) {

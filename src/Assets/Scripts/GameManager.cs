@@ -100,7 +100,7 @@ public class GameManager : MonoBehaviour {
 
 		}
 
-		if(scoreManager.GetAttempts() > 0){
+		if(scoreManager.GetAttempts() > 0 || okButton == null){
 			LaunchGame();
 		}
 	}

@@ -13,6 +13,7 @@ public class UndulatingMovement : MonoBehaviour, StopAndGo, Updatable {
 	private Vector2 moveVector;
 	private float myTime;
 	private bool stop = true;
+	private bool started;
 
 	public void Stop () {
 		stop = true;
@@ -26,6 +27,12 @@ public class UndulatingMovement : MonoBehaviour, StopAndGo, Updatable {
 		moveVector = transform.position;
 		myTime = timeDelta;
 		SingletonServices.instance.Get<Updater>().Subscribe(this);
+		started = true;
+	}
+
+	private void OnEnable () {
+		if(started)
+			SingletonServices.instance.Get<Updater>().Subscribe(this);
 	}
 
 	private void OnDisable () {

@@ -40,7 +40,7 @@ namespace Scripts.Game
 			if (PlayerPrefs.HasKey (worldTimeId)) {
 				timePlayed = Convert.ToInt64 (PlayerPrefs.GetString (worldTimeId));
 			}
-			PlayerPrefs.SetString (worldTimeId, (timePlayed + 1).ToString ());
+			PlayerPrefs.SetString (worldTimeId, (timePlayed + DateTime.Now.Ticks - ticks).ToString ());
 		}
 
 		public long GetTimePlayed ()
@@ -111,7 +111,7 @@ namespace Scripts.Game
 
 		public void IncMainScore (int points)
 		{
-			string worldScoreId = IdBuilder.Build (levelId +"MainScore");
+			string worldScoreId = IdBuilder.Build ("MainScore");
 			int mainScore = 0;
 			if (PlayerPrefs.HasKey (worldScoreId)) {
 				mainScore = PlayerPrefs.GetInt (worldScoreId);
@@ -122,7 +122,7 @@ namespace Scripts.Game
 
 		public int GetMainScore ()
 		{
-			string worldScoreId = IdBuilder.Build (levelId +"MainScore");
+			string worldScoreId = IdBuilder.Build ("MainScore");
 			int mainScore = 0;
 			if (PlayerPrefs.HasKey (worldScoreId)) {
 				mainScore = PlayerPrefs.GetInt (worldScoreId);

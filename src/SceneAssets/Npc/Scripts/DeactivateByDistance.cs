@@ -9,6 +9,7 @@ public class DeactivateByDistance : MonoBehaviour, Updatable
     public Transform lastTransform;
 
     static Elvin elvin;
+    bool started;
 
     void Start()
     {
@@ -23,6 +24,13 @@ public class DeactivateByDistance : MonoBehaviour, Updatable
         }
 
         SingletonServices.instance.Get<Updater>().Subscribe(this);
+        started = true;
+    }
+
+    void OnEnable()
+    {
+        if (started)
+            SingletonServices.instance.Get<Updater>().Subscribe(this);
     }
 
     public void UpdateMe()

@@ -88,6 +88,13 @@ public class ShootByDistance: MonoBehaviour, Updatable {
         MessageBus.Instance.UnSubscribe<PlayerDead>(OnPlayerDead);
     }
 
+    void OnDestroy()
+    {
+        Updater updater = SingletonServices.instance.Get<Updater>();
+        if (updater != null)
+            updater.UnSubscribe(this);
+    }
+
     // Update is called once per frame
     public void UpdateMe () {
         current();
