@@ -1,5 +1,6 @@
 using Soomla.Levelup;
 using System;
+using elvin.game;
 
 namespace Scripts.Game
 {
@@ -67,7 +68,7 @@ namespace Scripts.Game
 			Score score = currentWorld.Scores [currentWorld.ID + "waterDrop"];
 			score.Inc (1);
 			score.Reset (true);
-			IncMainScore (3000);
+			IncMainScore (PointsConstants.PointsPerWaterDrop);
 		}
 
 		public void IncEnemiesStepped(int enemies){
