@@ -41,9 +41,9 @@ public class WaterSplash : MonoBehaviour {
 
 
 				if(water)
-					particle = Instantiate (splashPrefab, contact, Quaternion.identity) as GameObject;
+					particle = Instantiate (splashPrefab, contact, Quaternion.identity);
 				else if(lava)
-					particle = Instantiate (lavaPrefab, contact, Quaternion.identity) as GameObject;
+					particle = Instantiate (lavaPrefab, contact, Quaternion.identity);
 
 				SoundFX.instance.PlayFX(SoundFX.instance.chof);
 

@@ -10,7 +10,7 @@ public class TouchControl : MonoBehaviour, Updatable
     public static bool touch; //para evaluar si estamos tocando
     static bool pointerDown;
 
-    public static bool Tap { get { bool local = pointerDown; return local; } }
+    public static bool Tap { get { return pointerDown; } }
     // Use this for initialization
     void Start()
     {

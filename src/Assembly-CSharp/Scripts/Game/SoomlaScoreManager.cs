@@ -39,7 +39,7 @@ namespace Scripts.Game
 
 		public void SavePercentage(int percentage){
 			Score score = currentWorld.Scores[currentWorld.ID + "percentage"];
-			score.Inc ((double)percentage);
+			score.Inc (percentage);
 			score.Reset (true);
 		}
 

@@ -7,7 +7,7 @@ public class InstantiateBullet : MonoBehaviour {
 
     public void ActivateBullet()
     {
-        GameObject myBullet = Instantiate(bulletPrefab, bulletSpawner.position, Quaternion.identity) as GameObject;
+        GameObject myBullet = Instantiate(bulletPrefab, bulletSpawner.position, Quaternion.identity);
 
         myBullet.transform.position = bulletSpawner.position;
         myBullet.SetActive(true);

@@ -89,7 +89,7 @@ public class EndGamePanel : MonoBehaviour {
     private void SetTexts(GameStats stats) {
         animals.text = stats.steppedEnemies.ToString();
         attempts.text = stats.attempts.ToString();
-        percentage.text = Mathf.Round((float)stats.percentage) + "%";
+        percentage.text = Mathf.Round(stats.percentage) + "%";
     }
 
     public void LaunchShowAds() {

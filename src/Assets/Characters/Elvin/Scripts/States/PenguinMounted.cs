@@ -14,7 +14,7 @@ namespace elvin.characters.elvin
 
         public PenguinMounted(Elvin elvin) : base(elvin)
         {
-            penguinSplash = GameObject.Instantiate(elvin.penguinSplash, elvin.penguinSplashSpawnPosition.position, Quaternion.identity) as GameObject;
+            penguinSplash = GameObject.Instantiate(elvin.penguinSplash, elvin.penguinSplashSpawnPosition.position, Quaternion.identity);
             penguinSplash.transform.SetParent(elvin.penguinSplashSpawnPosition);
             penguinSplash.SetActive(false);
         }
