@@ -39,36 +39,36 @@ namespace Scripts.SoomlaImpl
         }
 
         private void AddScoresToLevel(World world) {
-            Score score1 = new RangeScore(world.ID + "waterDrop",
+            Score waterDrop = new RangeScore(world.ID + "waterDrop",
                 new RangeScore.SRange(0, 1));
-            world.AddScore(score1);
-            score1.Inc(1);
-            score1.Dec(1);
-            score1.Reset(true);
+            world.AddScore(waterDrop);
+            waterDrop.Inc(1);
+            waterDrop.Dec(1);
+            waterDrop.Reset(true);
 
-            Score score2 = new Score(world.ID + "enemiesStepped");
-            world.AddScore(score2);
-            score2.Inc(1);
-            score2.Dec(1);
-            score2.Reset(true);
+            Score enemiesStepped = new Score(world.ID + "enemiesStepped");
+            world.AddScore(enemiesStepped);
+            enemiesStepped.Inc(1);
+            enemiesStepped.Dec(1);
+            enemiesStepped.Reset(true);
 
-            Score score3 = new Score(world.ID + "timePlayed");
-            world.AddScore(score3);
-            score3.Inc(1);
-            score3.Dec(1);
-            score3.Reset(true);
+            Score timePlayed = new Score(world.ID + "timePlayed");
+            world.AddScore(timePlayed);
+            timePlayed.Inc(1);
+            timePlayed.Dec(1);
+            timePlayed.Reset(true);
 
-            Score score4 = new Score(world.ID + "attempts");
-            world.AddScore(score4);
-            score4.Inc(1);
-            score4.Dec(1);
-            score4.Reset(true);
+            Score attempts = new Score(world.ID + "attempts");
+            world.AddScore(attempts);
+            attempts.Inc(1);
+            attempts.Dec(1);
+            attempts.Reset(true);
 
-            Score score5 = new Score(world.ID + "percentage");
-            world.AddScore(score5);
-            score5.Inc(1);
-            score5.Dec(1);
-            score5.Reset(true);
+            Score percentage = new Score(world.ID + "percentage");
+            world.AddScore(percentage);
+            percentage.Inc(1);
+            percentage.Dec(1);
+            percentage.Reset(true);
         }
 
         private void AddGates(World prevLevel, World level, int pos) {

@@ -29,16 +29,16 @@ public class FlipSensor : MonoBehaviour {
 
     void CheckCollisions()
     {
-        int num = Physics2D.OverlapCircleNonAlloc(WallSensor.position, 0.01f, collisions, WhatIsWallLayer);
+        int wallsFound = Physics2D.OverlapCircleNonAlloc(WallSensor.position, 0.01f, collisions, WhatIsWallLayer);
 
-        if(num > 0)
+        if(wallsFound > 0)
         {
             flipable.Flip(); //invierte la direccion
             return;
         }
 
-        int num2 = Physics2D.OverlapCircleNonAlloc(FallSenson.position, 0.01f, collisions, WhatIsGroundLayer);
-        if(num2 == 0)
+        int groundFound = Physics2D.OverlapCircleNonAlloc(FallSenson.position, 0.01f, collisions, WhatIsGroundLayer);
+        if(groundFound == 0)
         {
             flipable.Flip();
         }

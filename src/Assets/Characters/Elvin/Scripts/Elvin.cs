@@ -152,9 +152,9 @@ namespace elvin.characters.elvin
         {
             grounded = false;
             //devuelve todos los colliders que pisa, del layer elegido
-            int num = Physics2D.OverlapCircleNonAlloc(groundCheck.position, groundedRadius, results, m_WhatIsGround);
+            int groundFound = Physics2D.OverlapCircleNonAlloc(groundCheck.position, groundedRadius, results, m_WhatIsGround);
 
-            if (num > 0)
+            if (groundFound > 0)
             {
                 grounded = true;
             }

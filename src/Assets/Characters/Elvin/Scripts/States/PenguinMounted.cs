@@ -23,9 +23,9 @@ namespace elvin.characters.elvin
         {
             onWater = false;
             //devuelve todos los colliders que pisa, del layer elegido
-            int num = Physics2D.OverlapCircleNonAlloc(this.elvin.groundCheck.position, this.elvin.groundedRadius, results, this.elvin.PenguinLayerGround.value);
+            int waterFound = Physics2D.OverlapCircleNonAlloc(this.elvin.groundCheck.position, this.elvin.groundedRadius, results, this.elvin.PenguinLayerGround.value);
 
-            if (num > 0)
+            if (waterFound > 0)
             {
                 penguinSplash.SetActive(true);
                 onWater = true;
