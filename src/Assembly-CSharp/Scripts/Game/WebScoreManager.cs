@@ -111,35 +111,35 @@ namespace Scripts.Game
 
 		public void IncMainScore (int points)
 		{
-			string worldScoreId = IdBuilder.Build ("MainScore");
+			string mainScoreId = IdBuilder.Build ("MainScore");
 			int mainScore = 0;
-			if (PlayerPrefs.HasKey (worldScoreId)) {
-				mainScore = PlayerPrefs.GetInt (worldScoreId);
+			if (PlayerPrefs.HasKey (mainScoreId)) {
+				mainScore = PlayerPrefs.GetInt (mainScoreId);
 			}
 
-			PlayerPrefs.SetInt (worldScoreId, mainScore + points);
+			PlayerPrefs.SetInt (mainScoreId, mainScore + points);
 		}
 
 		public int GetMainScore ()
 		{
-			string worldScoreId = IdBuilder.Build ("MainScore");
+			string mainScoreId = IdBuilder.Build ("MainScore");
 			int mainScore = 0;
-			if (PlayerPrefs.HasKey (worldScoreId)) {
-				mainScore = PlayerPrefs.GetInt (worldScoreId);
+			if (PlayerPrefs.HasKey (mainScoreId)) {
+				mainScore = PlayerPrefs.GetInt (mainScoreId);
 			}
 			return mainScore;
 		}
 
 		public void SetWaterDropAchieved ()
 		{
-			string worldScoreId = IdBuilder.Build (levelId + "WaterDrop");
-			PlayerPrefs.SetInt (worldScoreId, 1);
+			string worldWaterDropId = IdBuilder.Build (levelId + "WaterDrop");
+			PlayerPrefs.SetInt (worldWaterDropId, 1);
 		}
 
 		public bool IsWaterDropAchieved ()
 		{
-			string worldScoreId = IdBuilder.Build (levelId + "WaterDrop");
-			return PlayerPrefs.HasKey (worldScoreId);
+			string worldWaterDropId = IdBuilder.Build (levelId + "WaterDrop");
+			return PlayerPrefs.HasKey (worldWaterDropId);
 		}
 	}
 }

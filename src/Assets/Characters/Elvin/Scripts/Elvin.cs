@@ -189,12 +189,12 @@ namespace elvin.characters.elvin
 
         public bool ShouldDead(Transform maxDeadPositon)
         {
-            bool shouldDeadTest = true;
+            bool passedDeadPosition = true;
 
             if (maxDeadPositon != null)
-                shouldDeadTest =  transform.position.x - 0.1f > maxDeadPositon.position.x;
+                passedDeadPosition =  transform.position.x - 0.1f > maxDeadPositon.position.x;
 
-            return (currentState == jump || currentState == enemyJump || currentState == run || currentState == onJellyFish)  && !shouldDeadTest;
+            return (currentState == jump || currentState == enemyJump || currentState == run || currentState == onJellyFish)  && !passedDeadPosition;
         }
 
 

@@ -70,10 +70,10 @@ namespace Cyvizo.Sound {
         public void SwitchMute(string ID)
         {
             string id = IdBuilder.Build(ID);
-            bool isMuted = GetMuteValue(id);
+            bool audible = GetMuteValue(id);
 
             float value = 0;
-            if (isMuted)
+            if (audible)
             {
                 value = -80;
             }
