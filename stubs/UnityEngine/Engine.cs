@@ -164,7 +164,8 @@ namespace UnityEngine {
 			if (obj.destroyed) return;
 			GameObject o = obj as GameObject;
 			if (o == null) {
-				Component c = (Component)obj;
+				Component c = obj as Component;
+				if (c == null) { obj.destroyed = true; return; }
 				if (c is Behaviour) Disable((Behaviour)c);
 				if (c.awoken) Call(c, "OnDestroy", null);
 				c.destroyed = true;

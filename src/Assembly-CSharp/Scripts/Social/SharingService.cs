@@ -22,7 +22,7 @@ namespace Scripts.Social{
 		{
 			// Create a storage path for our image
 			string path = Application.persistentDataPath + "/MyImage.jpg";
-			FileStream fs = File.OpenWrite(path);
+			FileStream fs = File.Create(path);
 
 			// Create a texture the size of the screen
 			Texture2D tex = new Texture2D(Screen.width, Screen.height);
@@ -34,6 +34,7 @@ namespace Scripts.Social{
 			tex.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
 			tex.Apply();
 			byte[] bytes = tex.EncodeToJPG();
+			Object.Destroy(tex);
 			fs.Write(bytes, 0, bytes.Length);
 			fs.Close ();
 
