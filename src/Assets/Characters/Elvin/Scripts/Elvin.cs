@@ -220,6 +220,8 @@ namespace elvin.characters.elvin
         void OnDestroy()
         {
             MessageBus.Instance.UnSubscribe<CinematicEvent>(OnCinematicEvent);
+            if (dead != null)
+                MessageBus.Instance.UnSubscribe<WaterDropAchieved>(((Dead)dead).OnWaterDropAchieved);
         }
     }
 }

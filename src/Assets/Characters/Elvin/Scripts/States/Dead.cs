@@ -11,7 +11,12 @@ namespace elvin.characters.elvin
 
         public Dead(Elvin elvin) : base(elvin)
         {
-                    MessageBus.Instance.Subscribe<WaterDropAchieved>(data => { waterDropAchieved = true; });   
+                    MessageBus.Instance.Subscribe<WaterDropAchieved>(OnWaterDropAchieved);   
+        }
+
+        public void OnWaterDropAchieved(object data)
+        {
+            waterDropAchieved = true;
         }
 
         public override void EnterState()
