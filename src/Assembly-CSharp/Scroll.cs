@@ -47,6 +47,10 @@ public class Scroll : MonoBehaviour, Updatable {
 		Cyvizo.Util.Messagin.MessageBus.Instance.UnSubscribe<PlayerWinLevel> (OnGameEnd);
 	}
 
+	void OnDestroy(){
+		OnGameEnd (null);
+	}
+
 	public void UpdateMe()
 	{
 		current ();

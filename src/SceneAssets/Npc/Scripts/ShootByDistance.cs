@@ -93,6 +93,7 @@ public class ShootByDistance: MonoBehaviour, Updatable {
         Updater updater = SingletonServices.instance.Get<Updater>();
         if (updater != null)
             updater.UnSubscribe(this);
+        MessageBus.Instance.UnSubscribe<PlayerDead>(OnPlayerDead);
     }
 
     // Update is called once per frame
